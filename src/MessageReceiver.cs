@@ -124,7 +124,7 @@ namespace Lannedor.UMCLib
          Mobile = mobile;
          // Mobile is stored even when the check fails; senders should rely on the flag, not the
          // field. Example: 13812345678 matches.
-         IsMobileAvailable = !String.IsNullOrEmpty(mobile) && Regex.IsMatch(mobile, @"1\d{10}");
+         IsMobileAvailable = !String.IsNullOrEmpty(mobile) && Regex.IsMatch(mobile, @"^1\d{10}$");
          return this;
       }
 

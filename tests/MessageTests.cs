@@ -33,6 +33,8 @@ namespace Lannedor.UMCLib.Tests
       [InlineData("13812345678", true)]
       [InlineData("1381234567", false)]
       [InlineData("23812345678", false)]
+      [InlineData("138123456789", false)]
+      [InlineData("x13812345678x", false)]
       [InlineData("", false)]
       [InlineData(null, false)]
       public void MobileRule(string mobile, bool available)
